@@ -49,10 +49,10 @@ public class interact : MonoBehaviour
     {
         if (Input.GetKeyDown("space"))
         {
-            mytext.gameObject.SetActive(false);
+            mytext.transform.GetChild(0).gameObject.SetActive(false);
         }
-        // Space always hides mytext. Only inside a collider does it also activate mytext's first
-        // child.
+        // Space always closes the dialog, mytext's first child. Only inside a collider does it
+        // open it again.
         if (Input.GetKeyDown("space") && incollider)
         {
             Debug.Log("oh shit");
