@@ -1,0 +1,113 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// Each test plays a new game through the host's scenes and lines of keys.
+public class GameTests
+{
+    public GameTests()
+    {
+        Host.Start();
+    }
+
+    // What the line printed, then the status line.
+    static string Play(string line)
+    {
+        TextWriter console = Console.Out;
+        StringWriter printed = new StringWriter();
+        Console.SetOut(printed);
+        try
+        {
+            string status = Host.Play(line);
+            return printed + status;
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+    }
+
+    static GameObject Player => GameObject.FindGameObjectWithTag("Player");
+
+    static Transform Slot => Player.transform.GetChild(0).Find("Image");
+
+    // Title, name and door mat: the player stands at (-1.34, -1.7) in Level_0.
+    static string ToLevel0()
+    {
+        Play("x");
+        Play("");
+        Play("type Tom");
+        Play("return");
+        return Play("right 20") + Play("");
+    }
+
+    [Fact]
+    public void AnyKeyOnTheTitleLoadsIntro()
+    {
+        Assert.StartsWith("Start", Play(""));
+        Play("x");
+        Assert.StartsWith("Intro", Play(""));
+    }
+
+    [Fact]
+    public void TypedNameIsTakenOnReturnAndOutlivesTheIntro()
+    {
+        Play("x");
+        Play("");
+        Play("type Tom");
+        nameselect names = GameObject.FindGameObjectWithTag("playerName").GetComponent<nameselect>();
+        Assert.Equal("yolobert", names.playerName);
+        Play("return");
+        Assert.Equal("Tom", names.playerName);
+        Play("right 20");
+        Play("");
+        Assert.Equal("Tom", GameObject.FindGameObjectWithTag("playerName").GetComponent<nameselect>().playerName);
+    }
+
+    [Fact]
+    public void DoorMatPlaysTheDoorAndKeepsThePlayerIntoLevel0()
+    {
+        Play("x");
+        Play("");
+        GameObject player = Player;
+        Assert.Equal(-1.74f, player.transform.position.x);
+        string walk = Play("right 20");
+        Assert.Contains("♪ door", walk);
+        Assert.Contains("Level_0 | player", walk);
+        Assert.Same(player, Player);
+        Assert.Equal("Level_0", player.GetComponent<LastScene>().SceneName);
+    }
+
+    [Fact]
+    public void WalkingSetsTheVelocityAndTheMatchingFlag()
+    {
+        Play("x");
+        Play("");
+        Play("right 3");
+        Assert.Equal(new Vector2(1, 0), Player.GetComponent<Rigidbody2D>().velocity);
+        foreach ((string keys, string flag) in new[] { ("right up", "walkRback"), ("left up", "walkL"), ("right down", "walkR"), ("left down", "walkLfront"), ("", "standing") })
+            Assert.Contains(" " + flag + " |", Play(keys));
+        Assert.Equal(new Vector2(0, 0), Player.GetComponent<Rigidbody2D>().velocity);
+    }
+
+    [Fact]
+    public void QTakesTheItemBesideThePlayerAndHandsTheLastOneBack()
+    {
+        ToLevel0();
+        Assert.DoesNotContain("♪", Play("q"));
+        Assert.Equal("nothing", Slot.GetComponent<pick>().objectname);
+        Play("right 142");
+        Assert.Contains("♪ lippenstift", Play("q"));
+        Assert.Equal("lippenstift", Slot.GetComponent<pick>().objectname);
+        Assert.Equal("lippenstift", Slot.GetComponent<Image>().sprite.name);
+        Assert.Equal(new Vector2(27, 54), Slot.GetComponent<RectTransform>().sizeDelta);
+        Assert.Null(GameObject.Find("lippenstift"));
+        Play("right 75");
+        Play("q");
+        Assert.Equal("cat_orange", Slot.GetComponent<pick>().objectname);
+        Assert.NotNull(GameObject.Find("lippenstift"));
+        Assert.Null(GameObject.Find("cat_orange"));
+    }
+}
