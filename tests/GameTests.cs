@@ -43,6 +43,14 @@ public class GameTests
         return Play("right 20") + Play("");
     }
 
+    // Walks right to an item, takes it with Q and walks back.
+    static void Fetch(int frames)
+    {
+        Play("right " + frames);
+        Play("q");
+        Play("left " + frames);
+    }
+
     [Fact]
     public void AnyKeyOnTheTitleLoadsIntro()
     {
@@ -109,5 +117,48 @@ public class GameTests
         Assert.Equal("cat_orange", Slot.GetComponent<pick>().objectname);
         Assert.NotNull(GameObject.Find("lippenstift"));
         Assert.Null(GameObject.Find("cat_orange"));
+    }
+
+    [Fact]
+    public void CatLoversQuestPlaysToTheEnd()
+    {
+        ToLevel0();
+        Play("right 67");
+        Text said = GameObject.Find("kittenhills").GetComponent<Text>();
+        AudioSource voice = said.GetComponent<AudioSource>();
+        Assert.Contains("kittenhills: Hello Tom,", Play("space"));
+        Assert.Contains("dialog open", Play("left 10"));
+        Assert.Equal(0, Player.transform.position.x, 2);
+        Assert.Contains("anything to draw with.", Play("space"));
+        Assert.Contains("dialog closed", Play("space"));
+        Play("space");
+        foreach (string clip in new[] { "dontWantThat", "dont", "stop" })
+        {
+            Play("e");
+            Assert.Equal(("Not that.", clip), (said.text, voice.clip.name));
+        }
+        Play("space");
+        Play("right 75");
+        Assert.Contains("dialog closed", Play("space"));
+        Play("q");
+        Play("left 75");
+        Play("space");
+        Play("e");
+        Assert.StartsWith("Why thank you.", said.text);
+        Assert.Null(Slot.GetComponent<Image>().sprite);
+        Assert.Contains("Snuffle Wuffle", Play("space"));
+        Assert.True(Player.transform.GetChild(0).GetChild(0).Find("thething").Find("kittenhills").Find("Image").gameObject.activeSelf);
+        Play("space");
+        Fetch(150);
+        Play("space");
+        Play("e");
+        Assert.Equal("Sir Meowington?", said.text);
+        Play("space");
+        Fetch(225);
+        Play("space");
+        Play("e");
+        Assert.Equal("You’re a gem, Tom", said.text);
+        Play("space");
+        Assert.StartsWith("End", Play(""));
     }
 }
