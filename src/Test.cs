@@ -34,6 +34,7 @@ public class CameraFollow : UnityEngine.MonoBehaviour {
         targetPos = base.transform.position;
     }
     private void FixedUpdate() {
+        cameraFollow();
     }
     private void cameraFollow() {
         // A destroyed target also tests false here.

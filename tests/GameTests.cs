@@ -161,4 +161,16 @@ public class GameTests
         Play("space");
         Assert.StartsWith("End", Play(""));
     }
+
+    [Fact]
+    public void CameraFollowsThePlayerAndKeepsItsDepth()
+    {
+        ToLevel0();
+        Play("right 50");
+        // It starts at (0, 0, -10); the player walks from (-1.34, -1.7) to (-0.34, -1.7).
+        Vector3 camera = GameObject.Find("Main Camera").transform.position;
+        Assert.InRange(camera.x, -1.34f, -0.01f);
+        Assert.InRange(camera.y, -1.7f, -0.01f);
+        Assert.Equal(-10, camera.z);
+    }
 }
