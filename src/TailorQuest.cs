@@ -32,9 +32,9 @@ public class TailorQuest : MonoBehaviour
                 GetComponent<UnityEngine.UI.Text>().text = "Hello, my Dear. What a lovely day! What nice sweater you’re wearing. It reminds me of my favorite cat, Mr Snuffles. ";
                 GameObject.FindGameObjectWithTag("Canvas").transform.Find("Canvas").GetComponent<canvasstuff>().nomore = false;
                 taylorstate = "1b";
-                // Each state change is also copied into the player's progress, using the same
+                // Each state change is also copied into the player's progressT, using the same
                 // strings.
-                GameObject.FindGameObjectWithTag("Player").transform.GetComponent<interact>().progress = "1b";
+                GameObject.FindGameObjectWithTag("Player").transform.GetComponent<interact>().progressT = "1b";
                 break;
             case "1b":
                 GetComponent<UnityEngine.UI.Text>().text = "His eyes shine just as green as this sweater of yours. I would draw him for you but unfortunately I don't have anything to draw with.";
@@ -58,7 +58,7 @@ public class TailorQuest : MonoBehaviour
 
                 GameObject.FindGameObjectWithTag("Canvas").transform.Find("Canvas").GetComponent<canvasstuff>().nomore = true;
                 // Talking once more in "2b" sets "end", which Update then acts on.
-                GameObject.FindGameObjectWithTag("Player").transform.GetComponent<interact>().progress = "end";
+                GameObject.FindGameObjectWithTag("Player").transform.GetComponent<interact>().progressT = "end";
                 taylorstate = "end";
                 break;
 
@@ -84,7 +84,7 @@ public class TailorQuest : MonoBehaviour
                     GameObject.FindGameObjectWithTag("Canvas").transform.Find("Image").GetComponent<pick>().holding = false;
                     GameObject.FindGameObjectWithTag("Canvas").transform.Find("Canvas").GetComponent<canvasstuff>().nomore = false;
                     taylorstate = "2a";
-                    GameObject.FindGameObjectWithTag("Player").transform.GetComponent<interact>().progress = "2a";
+                    GameObject.FindGameObjectWithTag("Player").transform.GetComponent<interact>().progressT = "2a";
                 }
                 else
                 {
@@ -102,7 +102,7 @@ public class TailorQuest : MonoBehaviour
                     GetComponent<UnityEngine.UI.Text>().text = "You’re a gem,";
                     GameObject.FindGameObjectWithTag("Canvas").transform.Find("Image").GetComponent<UnityEngine.UI.Image>().sprite = null;
                     GameObject.FindGameObjectWithTag("Canvas").transform.Find("Canvas").GetComponent<canvasstuff>().nomore = false;
-                    GameObject.FindGameObjectWithTag("Player").transform.GetComponent<interact>().progress = "2b";
+                    GameObject.FindGameObjectWithTag("Player").transform.GetComponent<interact>().progressT = "2b";
                     taylorstate = "2b";
                 }
                 else

@@ -9,7 +9,8 @@ public class interact : MonoBehaviour
     public GameObject otherr;
 
     /// <summary>
-    /// progress and progressT hold TailorQuest state strings such as "1a" or "end".
+    /// progress holds the Quest1 state and progressT the TailorQuest state, strings such as "1a"
+    /// or "end".
     /// </summary>
     public string progress = "1a";
     public string progressT = "1a";

@@ -173,4 +173,35 @@ public class GameTests
         Assert.InRange(camera.y, -1.7f, -0.01f);
         Assert.Equal(-10, camera.z);
     }
+
+    [Fact]
+    public void TailorsQuestKeepsItsOwnProgressAndPlaysToTheEnd()
+    {
+        ToLevel0();
+        Play("left 83");
+        Text said = GameObject.Find("tailor").GetComponent<Text>();
+        interact progress = Player.GetComponent<interact>();
+        Assert.Contains("tailor: Hello, my Dear.", Play("space"));
+        Assert.Equal(("1a", "1b"), (progress.progress, progress.progressT));
+        Assert.Contains("I would draw him for you", Play("space"));
+        Play("space");
+        Fetch(225);
+        Play("space");
+        Play("e");
+        Assert.StartsWith("Why thank you.", said.text);
+        Play("space");
+        Play("space");
+        Fetch(300);
+        Play("space");
+        Play("e");
+        Assert.Equal("Is this some sort of joke? That’s not Mr Snuffles.", said.text);
+        Play("space");
+        Fetch(375);
+        Play("space");
+        Play("e");
+        Assert.Equal("You’re a gem,", said.text);
+        Play("space");
+        Assert.Equal(("1a", "end"), (progress.progress, progress.progressT));
+        Assert.StartsWith("End", Play("2"));
+    }
 }
