@@ -43,12 +43,14 @@ public class GameTests
         return Play("right 20") + Play("");
     }
 
-    // Walks right to an item, takes it with Q and walks back.
-    static void Fetch(int frames)
+    // Walks right to an item, takes it with Q, walks back, talks and hands it over with E.
+    static void Give(int frames)
     {
         Play("right " + frames);
         Play("q");
         Play("left " + frames);
+        Play("space");
+        Play("e");
     }
 
     [Fact]
@@ -149,14 +151,10 @@ public class GameTests
         Assert.Contains("Snuffle Wuffle", Play("space"));
         Assert.True(Player.transform.GetChild(0).GetChild(0).Find("thething").Find("kittenhills").Find("Image").gameObject.activeSelf);
         Play("space");
-        Fetch(150);
-        Play("space");
-        Play("e");
+        Give(150);
         Assert.Equal("Sir Meowington?", said.text);
         Play("space");
-        Fetch(225);
-        Play("space");
-        Play("e");
+        Give(225);
         Assert.Equal("You’re a gem, Tom", said.text);
         Play("space");
         Assert.StartsWith("End", Play(""));
@@ -185,20 +183,14 @@ public class GameTests
         Assert.Equal(("1a", "1b"), (progress.progress, progress.progressT));
         Assert.Contains("I would draw him for you", Play("space"));
         Play("space");
-        Fetch(225);
-        Play("space");
-        Play("e");
+        Give(225);
         Assert.StartsWith("Why thank you.", said.text);
         Play("space");
         Play("space");
-        Fetch(300);
-        Play("space");
-        Play("e");
+        Give(300);
         Assert.Equal("Is this some sort of joke? That’s not Mr Snuffles.", said.text);
         Play("space");
-        Fetch(375);
-        Play("space");
-        Play("e");
+        Give(375);
         Assert.Equal("You’re a gem,", said.text);
         Play("space");
         Assert.Equal(("1a", "end"), (progress.progress, progress.progressT));
