@@ -43,8 +43,11 @@ public static class Host
             Text field = GameObject.FindGameObjectWithTag("Canvas")?.transform.Find("InputField").Find("Text").GetComponent<Text>();
             if (field) field.text = line.Trim().Substring(4).Trim();
         }
-        else if (keys.Count > 0 && int.TryParse(keys[keys.Count - 1], out frames)) keys.RemoveAt(keys.Count - 1);
-        else frames = 1;
+        else if (keys.Count > 0 && int.TryParse(keys[keys.Count - 1], out int held))
+        {
+            frames = held;
+            keys.RemoveAt(keys.Count - 1);
+        }
         for (int i = 0; i < frames; i++) Engine.Frame(keys, i == 0);
         return Status();
     }
