@@ -113,8 +113,8 @@ public class PlayerMove : MonoBehaviour
     void getInput()
     {
         //writes into the variables
-        forwardInput = Input.GetAxis("Vertical");
-        sideInput = Input.GetAxis("Horizontal");
+        forwardInput = Input.GetAxis(inputSettings.FORWARD_AXIS);
+        sideInput = Input.GetAxis(inputSettings.SIDE_AXIS);
     }
 
     //function to move the player

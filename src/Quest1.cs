@@ -136,6 +136,7 @@ public class Quest1 : MonoBehaviour
                     play(GetComponent<Audio_Kittenhills>().hiMyBoy);
                     GetComponent<Text>().text = "You’re a gem, " + playerName;
                     GameObject.FindGameObjectWithTag("Canvas").transform.Find("Image").GetComponent<Image>().sprite = null;
+                    GameObject.FindGameObjectWithTag("Canvas").transform.Find("Image").GetComponent<pick>().holding = false;
                     GameObject.FindGameObjectWithTag("Player").transform.GetComponent<interact>().progress = "end";
                     queststate = "end";
                 }

@@ -101,6 +101,7 @@ public class TailorQuest : MonoBehaviour
                 {
                     GetComponent<UnityEngine.UI.Text>().text = "You’re a gem,";
                     GameObject.FindGameObjectWithTag("Canvas").transform.Find("Image").GetComponent<UnityEngine.UI.Image>().sprite = null;
+                    GameObject.FindGameObjectWithTag("Canvas").transform.Find("Image").GetComponent<pick>().holding = false;
                     GameObject.FindGameObjectWithTag("Canvas").transform.Find("Canvas").GetComponent<canvasstuff>().nomore = false;
                     GameObject.FindGameObjectWithTag("Player").transform.GetComponent<interact>().progressT = "2b";
                     taylorstate = "2b";
