@@ -1,21 +1,21 @@
-public class Audio_Kittenhills : UnityEngine.MonoBehaviour {
-    public UnityEngine.AudioClip hello;
-    public UnityEngine.AudioClip laugh1;
-    public UnityEngine.AudioClip misterSnuffles;
-    public UnityEngine.AudioClip sirMeowington;
-    public UnityEngine.AudioClip idiot;
-    public UnityEngine.AudioClip snowball;
-    public UnityEngine.AudioClip laugh2;
-    public UnityEngine.AudioClip kidding;
-    public UnityEngine.AudioClip hiMyBoy;
-    public UnityEngine.AudioClip dontWantThat;
-    public UnityEngine.AudioClip dont;
-    public UnityEngine.AudioClip stop;
-    public UnityEngine.AudioClip chh;
-    public UnityEngine.AudioClip cattitude;
-    public UnityEngine.AudioClip perfect;
-    public Audio_Kittenhills() {
-    }
+using UnityEngine;
+
+public class Audio_Kittenhills : MonoBehaviour {
+    public AudioClip hello;
+    public AudioClip laugh1;
+    public AudioClip misterSnuffles;
+    public AudioClip sirMeowington;
+    public AudioClip idiot;
+    public AudioClip snowball;
+    public AudioClip laugh2;
+    public AudioClip kidding;
+    public AudioClip hiMyBoy;
+    public AudioClip dontWantThat;
+    public AudioClip dont;
+    public AudioClip stop;
+    public AudioClip chh;
+    public AudioClip cattitude;
+    public AudioClip perfect;
     private void Start() {
     }
     private void Update() {
