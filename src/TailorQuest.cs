@@ -29,7 +29,7 @@ public class TailorQuest : MonoBehaviour
         switch (taylorstate)
         {
             case "1a":
-                GetComponent<UnityEngine.UI.Text>().text = "Hello, my Dear. What a lovely day! What nice sweater you’re wearing. It reminds me of my favorite cat, Mr Snuffles. ";
+                GetComponent<Text>().text = "Hello, my Dear. What a lovely day! What nice sweater you’re wearing. It reminds me of my favorite cat, Mr Snuffles. ";
                 GameObject.FindGameObjectWithTag("Canvas").transform.Find("Canvas").GetComponent<canvasstuff>().nomore = false;
                 taylorstate = "1b";
                 // Each state change is also copied into the player's progressT, using the same
@@ -37,7 +37,7 @@ public class TailorQuest : MonoBehaviour
                 GameObject.FindGameObjectWithTag("Player").transform.GetComponent<interact>().progressT = "1b";
                 break;
             case "1b":
-                GetComponent<UnityEngine.UI.Text>().text = "His eyes shine just as green as this sweater of yours. I would draw him for you but unfortunately I don't have anything to draw with.";
+                GetComponent<Text>().text = "His eyes shine just as green as this sweater of yours. I would draw him for you but unfortunately I don't have anything to draw with.";
                 // The state stays at "1b" until an accepted item is given, so talking again
                 // repeats this line.
                 GameObject.FindGameObjectWithTag("Canvas").transform.Find("Canvas").GetComponent<canvasstuff>().nomore = true;
@@ -48,7 +48,7 @@ public class TailorQuest : MonoBehaviour
                 // For "2a", both talk and giveitem activate the Image under charimage.
                 GameObject.FindGameObjectWithTag("Canvas").transform.Find("Canvas").transform.Find("thething").transform.Find("charimage").transform.Find("Image").gameObject.SetActive(true);
 
-                GetComponent<UnityEngine.UI.Text>().text = "Oh now I miss my favorite Snuffle Wuffle. You wouldn't bother to bring him to me, would you?";
+                GetComponent<Text>().text = "Oh now I miss my favorite Snuffle Wuffle. You wouldn't bother to bring him to me, would you?";
 
                 GameObject.FindGameObjectWithTag("Canvas").transform.Find("Canvas").GetComponent<canvasstuff>().nomore = true;
 
@@ -75,9 +75,9 @@ public class TailorQuest : MonoBehaviour
                 // gets the refusal and keeps the state.
                 if (GameObject.FindGameObjectWithTag("Canvas").transform.Find("Image").GetComponent<pick>().objectname == "lippenstift" || GameObject.FindGameObjectWithTag("Canvas").transform.Find("Image").GetComponent<pick>().objectname == "ketchup" || GameObject.FindGameObjectWithTag("Canvas").transform.Find("Image").GetComponent<pick>().objectname == "food")
                 {
-                    GetComponent<UnityEngine.UI.Text>().text = "Why thank you. Believe me or not I've used even more bizarre mediums back in the day.";
+                    GetComponent<Text>().text = "Why thank you. Believe me or not I've used even more bizarre mediums back in the day.";
 
-                    GameObject.FindGameObjectWithTag("Canvas").transform.Find("Image").GetComponent<UnityEngine.UI.Image>().sprite = null;
+                    GameObject.FindGameObjectWithTag("Canvas").transform.Find("Image").GetComponent<Image>().sprite = null;
 
                     // Clearing holding means the next pickup will not reactivate the item that was
                     // just given.
@@ -88,7 +88,7 @@ public class TailorQuest : MonoBehaviour
                 }
                 else
                 {
-                    GetComponent<UnityEngine.UI.Text>().text = "Not that.";
+                    GetComponent<Text>().text = "Not that.";
                 }
 
                 break;
@@ -99,8 +99,8 @@ public class TailorQuest : MonoBehaviour
                 // Only "cat_black" moves the state to "2b". Any other item is refused.
                 if (GameObject.FindGameObjectWithTag("Canvas").transform.Find("Image").GetComponent<pick>().objectname == "cat_black")
                 {
-                    GetComponent<UnityEngine.UI.Text>().text = "You’re a gem,";
-                    GameObject.FindGameObjectWithTag("Canvas").transform.Find("Image").GetComponent<UnityEngine.UI.Image>().sprite = null;
+                    GetComponent<Text>().text = "You’re a gem,";
+                    GameObject.FindGameObjectWithTag("Canvas").transform.Find("Image").GetComponent<Image>().sprite = null;
                     GameObject.FindGameObjectWithTag("Canvas").transform.Find("Image").GetComponent<pick>().holding = false;
                     GameObject.FindGameObjectWithTag("Canvas").transform.Find("Canvas").GetComponent<canvasstuff>().nomore = false;
                     GameObject.FindGameObjectWithTag("Player").transform.GetComponent<interact>().progressT = "2b";
@@ -108,7 +108,7 @@ public class TailorQuest : MonoBehaviour
                 }
                 else
                 {
-                    GetComponent<UnityEngine.UI.Text>().text = "Is this some sort of joke? That’s not Mr Snuffles.";
+                    GetComponent<Text>().text = "Is this some sort of joke? That’s not Mr Snuffles.";
                 }
                 break;
 
